@@ -148,6 +148,8 @@ public class HealthController : MonoBehaviour {
 		}
 		else
 		{
+		    // The player is gone: game over, once.
+		    if(!Pause.Gameover) gameObject.GetComponent<Pause>().GameOver();
 		    I10.sprite =Empty;
 		I9.sprite =Empty;
         I8.sprite =Empty;
