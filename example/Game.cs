@@ -14,7 +14,10 @@ public static class Game
 		Start();
 		string line;
 		while(!Engine.quit && (line = Console.ReadLine()) != null)
-			Run(line);
+		{
+			try { Run(line); }
+			catch(Exception e) { Console.WriteLine("cannot run \"" + line + "\": " + e.Message); }
+		}
 	}
 
 	public static void Start()
@@ -52,7 +55,8 @@ public static class Game
 		case "click":
 			if((target = Named(words[1])) == null) return;
 			int number;
-			if(words.Length == 2) target.GetComponent<Button>().onClick.Invoke();
+			if(words.Length == 2 && target.GetComponent<Button>() == null) Console.WriteLine(words[1] + " is no button");
+			else if(words.Length == 2) target.GetComponent<Button>().onClick.Invoke();
 			else target.SendMessage(words[2], words.Length < 4 ? null : int.TryParse(words[3], out number) ? (object)number : words[3]);
 			break;
 		case "slider":
