@@ -17,10 +17,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool playOnAwake = true, isPlaying;
+		public bool playOnAwake = true;
 		void OnEnable() { if (playOnAwake) Play(); }
-		public void Play() { isPlaying = true; Engine.Log("music " + clip.name + " playing"); }
-		public void Stop() { isPlaying = false; Engine.Log("music " + clip.name + " stopped"); }
+		public void Play() { Engine.Log("music " + clip.name + " playing"); }
+		public void Stop() { Engine.Log("music " + clip.name + " stopped"); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Engine.Log("sound " + clip.name); }
 	}
 
