@@ -127,7 +127,7 @@ public class HealthController : MonoBehaviour {
 		}
 		
 		
-		else if(a<10 && a>=2)
+		else if(a<10)
 		{
 		  I10.sprite =Empty;
 		I9.sprite =Empty;

@@ -65,8 +65,7 @@ public class Pause : MonoBehaviour
 		if(!Gameover && !MissionComplete && Time.timeScale == 1)
 		{
 			TopviewCam.SetActive(false);
-			// Time stops one second later; unpause checks for time scale 0, so resuming inside
-			// that second skips the restore and leaves the game paused.
+			// Time stops one second later; unpause cancels that if it comes first.
 			Invoke("Stoptime",1);
 			p = true;
 			AudioListener.pause = true;
@@ -87,14 +86,20 @@ public class Pause : MonoBehaviour
 	{
 		Time.timeScale = 0;
 	}
+	// Leaving the scene while paused (Escape loads scene 0) must not keep audio paused.
+	void OnDestroy ()
+	{
+		AudioListener.pause = false;
+	}
 	public void unpause ()
 	{
 		if (TopviewCam) 
 		{
 			TopviewCam.SetActive(true);
 		}
-		if(!Gameover && !MissionComplete && Time.timeScale == 0)
+		if(!Gameover && !MissionComplete && p)
 		{
+			CancelInvoke("Stoptime");
 			Time.timeScale = 1;
 			AudioListener.pause = false;
 			p = false;

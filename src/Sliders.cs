@@ -32,7 +32,7 @@ public class Sliders : MonoBehaviour
 	 
 	 // Each GUI event moves the pointer by twice the slider value, e.g. 4 moves it 8 units in x
 	 // per event while held off zero.
-	 if(horSliderValue != 0)
+	 if(horSliderValue != 0 && Pointer)
 	 {
 	 Pointer.transform.position += new Vector3(horSliderValue*2,0,0);
 	 }

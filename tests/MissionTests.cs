@@ -20,6 +20,7 @@ public class MissionTests
 		Assert.NotNull(Find("MouseClickControler"));
 		Assert.Null(Find("SimpleControl"));
 		Assert.Contains("scene MainMenu", Run("key Escape", "wait 0.1"));
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -207,6 +208,11 @@ public class MissionTests
 		Assert.Contains("scene rocketsScene1", Run("click Controller Restart", "wait 0.1"));
 		Assert.Contains("scene Levels", Run("click Controller next", "wait 0.1"));
 		Assert.Contains("scene MainMenu", Run("load rocketsScene1", "click Controller Menu", "wait 0.1"));
+		// Resuming within the second before time stops.
+		Run("load rocketsScene1", "click Controller pause", "wait 0.5", "click Controller Resume", "wait 1.5");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
+		Assert.Null(Find("PauseMenu"));
 	}
 
 	[Fact]

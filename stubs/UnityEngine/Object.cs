@@ -130,6 +130,7 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
+		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 		public static void print(object message) { Engine.Log(message.ToString()); }
 	}
 
