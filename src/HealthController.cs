@@ -38,34 +38,34 @@ public class HealthController : MonoBehaviour {
 		if(Gun)
 		{
 		// Percent of starting health; each 10% lost empties one more icon, from I10 down.
-		float a = (Gun.GetComponent<RWSP_TargetBunker>().BunkerHealth/TotalHealth)*100;
+		float healthPercent = (Gun.GetComponent<RWSP_TargetBunker>().BunkerHealth/TotalHealth)*100;
 
 		// At 96% and above no icon changes; icons are never refilled, so healing is not shown.
-		if( a<96 && a>=90)
+		if( healthPercent<96 && healthPercent>=90)
 		{
 			I10.sprite =Empty;
 			
 		}
-		else if( a<90 && a>=80)
+		else if( healthPercent<90 && healthPercent>=80)
 		{
 			I10.sprite =Empty;
 		 I9.sprite =Empty;
 		
 		}
-		else if( a<80 && a>=70 )
+		else if( healthPercent<80 && healthPercent>=70 )
 		{
 		   I10.sprite =Empty;
 		I9.sprite =Empty;
         I8.sprite =Empty;
 		}
-		else if( a<70 && a>=60)
+		else if( healthPercent<70 && healthPercent>=60)
 		{
 		   I10.sprite =Empty;
 		I9.sprite =Empty;
         I8.sprite =Empty;
         I7.sprite =Empty;
 		}
-		else if(a<60 && a >=50 )
+		else if(healthPercent<60 && healthPercent >=50 )
 		{
 			
 	        I10.sprite =Empty;
@@ -76,7 +76,7 @@ public class HealthController : MonoBehaviour {
 	
 		
 		}
-		else if(a<50 && a>=40)
+		else if(healthPercent<50 && healthPercent>=40)
 		{
 			
 		   I10.sprite =Empty;
@@ -87,7 +87,7 @@ public class HealthController : MonoBehaviour {
 		I5.sprite =Empty;
 	
 		}
-		else if(a<40 && a>=30)
+		else if(healthPercent<40 && healthPercent>=30)
 		{
 			
 		   I10.sprite =Empty;
@@ -99,7 +99,7 @@ public class HealthController : MonoBehaviour {
 		I4.sprite =Empty;
 			
 		}
-		else if(a<30 && a>=20)
+		else if(healthPercent<30 && healthPercent>=20)
 		{
 		      
 		 I10.sprite =Empty;
@@ -112,7 +112,7 @@ public class HealthController : MonoBehaviour {
 		I3.sprite =Empty;
 			
 		}
-		else if(a<20 && a>=10)
+		else if(healthPercent<20 && healthPercent>=10)
 		{
 		   I10.sprite =Empty;
 		I9.sprite =Empty;
@@ -127,7 +127,7 @@ public class HealthController : MonoBehaviour {
 		}
 		
 		
-		else if(a<10)
+		else if(healthPercent<10)
 		{
 		  I10.sprite =Empty;
 		I9.sprite =Empty;
