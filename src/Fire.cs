@@ -64,27 +64,13 @@ public class Fire : MonoBehaviour {
 	float CalculateMaximumRange()
 	{
 		float gravity = Physics.gravity.y;
-		// Launcher height ignores ground level, and the height terms do not feed the returned
-		// range.
-		float distToLauncherInMeter = FirePos.position.y;
-		
 		float totalPower = firePower_val * Power * Time.fixedDeltaTime;
 		
 		float displacementAngle = Vector3.Angle(FirePos.forward, Leveler.forward) * Mathf.Deg2Rad; //angle of the launcher
 		
-		float ux_ = totalPower * Mathf.Cos(displacementAngle);
-		float uy_ = totalPower * Mathf.Sin(displacementAngle);
-  
-           
-    
-
-  
-
-		float vy_ = Mathf.Sqrt((ux_ * ux_) + 2*gravity * distToLauncherInMeter);
-  
-		float range_ = Mathf.Abs(2* (totalPower*totalPower) * Mathf.Sin(displacementAngle) * Mathf.Cos(displacementAngle) / gravity);
+		float range = Mathf.Abs(2* (totalPower*totalPower) * Mathf.Sin(displacementAngle) * Mathf.Cos(displacementAngle) / gravity);
    
-		return range_;
+		return range;
 		//  range = (totalpower2 * 2 sin Cos) / (gravity);
 	}
 	
