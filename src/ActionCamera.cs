@@ -23,7 +23,7 @@ public class ActionCamera : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Slows nothing but speeds play slightly while the camera is live; Deactive restores 1.
+		// Speeds play slightly while the camera is live; Deactive restores 1.
 		Time.timeScale = 1.2f;
 		chk = false;
 		Trgt = GameObject.FindWithTag("Rocket");
